@@ -83,6 +83,18 @@ namespace 网站标签_继承的商业控件
 		/// </summary>
 		private int USER_NUM=10;
 
+		public Form1 ()
+		{
+			InitializeComponent();
+			this.new_edit=new New_Edit();
+			this.dataSet=new DataSet();
+			this.dataConfig=new DataSet();
+			this.dataConfig.ReadXml("./data/config.xml");
+			config();
+			dataIn();
+			OftenUsed();
+		}
+
 		/// <summary>
 		/// components owns imageList1 and notifyIcon1, so disposing it disposes both.
 		/// </summary>
