@@ -1145,15 +1145,14 @@ namespace 网站标签_继承的商业控件
 						groups.Items.Add(item);
 					else
 					{
-						// Walks back from the end. While fewer than ten are listed, the copy goes
-						// after the last entry with at least as many clicks, or first if it beats
-						// them all. Counts 9, 5, 2 plus a new 5 give 9, 5, 5, 2.
+						// Walks back from the tenth entry at most. The copy goes after the last
+						// entry with at least as many clicks, or first if it beats them all.
+						// Counts 9, 5, 2 plus a new 5 give 9, 5, 5, 2.
 						while(count>0)
 						{
 							MybuttonBarItem sds=groups.Items[count-1] as
 								MybuttonBarItem;
-							if(item.点击次数<=sds.点击次数
-								&&groups.Items.Count<10)
+							if(item.点击次数<=sds.点击次数)
 							{
 								groups.Items.Insert(count,item);
 								break;
