@@ -96,7 +96,8 @@ namespace 网站标签_继承的商业控件
 		}
 
 		/// <summary>
-		/// components owns imageList1 and notifyIcon1, so disposing it disposes both.
+		/// components owns imageList1. Mono's NotifyIcon does not join the container it is given,
+		/// so notifyIcon1 is disposed here too; left to its finalizer it hangs the exit.
 		/// </summary>
 		protected override  void Dispose ( bool disposing )
 		{
@@ -106,6 +107,7 @@ namespace 网站标签_继承的商业控件
 				{
 					components.Dispose();
 				}
+				this.notifyIcon1.Dispose();
 			}
 			base.Dispose(disposing);
 
