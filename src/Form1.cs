@@ -679,7 +679,7 @@ namespace 网站标签_继承的商业控件
 		}
 
 		/// <summary>
-		/// Writes the bar in the layout dataIn reads: one table per group, named after the group's
+		/// Writes the bar in the layout dataIn reads: one table per group name, taken from the group's
 		/// current Text, and one text row per item. Every item must be a MybuttonBarItem, since the
 		/// as-cast yields null for anything else. The method also replaces this.buttonBar with b.
 		/// </summary>
@@ -699,7 +699,16 @@ namespace 网站标签_继承的商业控件
 				// Clone copies the six columns but no rows.
 				DataTable table1=table.Clone();
 				table1.TableName=this.buttonBar.Groups[i].Text;
-				dst.Tables.Add(table1);
+				// Groups of the same name share one table, as they would share one element name
+				// in the file anyway.
+				try
+				{
+					dst.Tables.Add(table1);
+				}
+				catch(DuplicateNameException)
+				{
+					table1=dst.Tables[table1.TableName];
+				}
 				for(int j=0;j<this.buttonBar.Groups[i].Items.Count;j++)
 				{
 					
@@ -712,7 +721,7 @@ namespace 网站标签_继承的商业控件
 					row["标签类别"]=item.标签类别;
 					row["标签说明"]=item.标签说明;
 					row["点击次数"]=item.点击次数;
-					dst.Tables[i].Rows.Add(row);
+					table1.Rows.Add(row);
 				}
 			}
 			try
@@ -781,7 +790,10 @@ namespace 网站标签_继承的商业控件
 						bbg.Key=bbg.Text;
 					}
 					// The target group is chosen by the category field. It was prefilled with
-					// renameGroup's name but can be changed in the dialog.
+					// renameGroup's name but can be changed in the dialog; a name that matches no
+					// group falls back to renameGroup.
+					if(this.buttonBar.Groups[item.标签类别]==null)
+						item.标签类别=this.renameGroup.Text;
 					this.buttonBar.Groups[item.标签类别].Items.
 						Add(item);
 				}

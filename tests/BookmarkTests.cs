@@ -93,6 +93,13 @@ public class BookmarkTests
 			Assert.NotNull(bar.Groups[1].Items[1].Image);
 			Harness.Modal(Harness.Menu(form, "menuItem_newI").PerformClick, dlg => dlg.CancelButton.PerformClick());
 			Assert.Equal(2, bar.Groups[1].Items.Count);
+			Harness.Modal(Harness.Menu(form, "menuItem_newI").PerformClick, dlg =>
+			{
+				dlg.标签名称.Text = "必应";
+				dlg.标签类别.Text = "无此组";
+				dlg.AcceptButton.PerformClick();
+			});
+			Assert.EndsWith(",必应   常用 0", Describe(bar).Split(';')[0]);
 		}
 		using (Form1 form = Harness.Open())
 		{
@@ -198,7 +205,14 @@ public class BookmarkTests
 			Harness.Menu(form, "menuItemExit").PerformClick();
 		}
 		using (Form1 again = new Form1())
+		{
 			Assert.Equal(before, Describe(Harness.Bar(again)));
+			again.Show();
+			Harness.Bar(again).Groups[1].Text = "常用";
+			Harness.Menu(again, "menuItemExit").PerformClick();
+		}
+		using (Form1 merged = new Form1())
+			Assert.Equal(before.Replace(";工具:", ","), Describe(Harness.Bar(merged)));
 		using (Form1 form = Harness.Open(TwoGroups))
 		{
 			Directory.Delete("data", true);
