@@ -830,9 +830,9 @@ namespace 网站标签_继承的商业控件
 		private void ClickMenuItem (object sender, System.EventArgs e)
 		{
 			// The text-to-command table is built on the first click, stored in
-			// CacheRegistry.Entries and reused by later clicks. Both "关于..." items, in ctx and in
+			// MenuCommands.Entries and reused by later clicks. Both "关于..." items, in ctx and in
 			// the tray menu, map to command 11.
-			if(CacheRegistry.Entries==null)
+			if(MenuCommands.Entries==null)
 			{
 				Hashtable method=new Hashtable(26,0.5f);
 				method.Add("新建网站标签",0);
@@ -847,16 +847,16 @@ namespace 网站标签_继承的商业控件
 				method.Add("显示\\隐藏...",9);
 				method.Add("退出",10);
 				method.Add("关于...",11);
-				CacheRegistry.Entries=method;
+				MenuCommands.Entries=method;
 			}
 
 			MenuItem what_i=sender as MenuItem;
 			string name=what_i.Text;
 			// Separators ("-") and any text missing from the table look up as null and are
 			// ignored.
-			if(name==null||CacheRegistry.Entries[name]==null)
+			if(name==null||MenuCommands.Entries[name]==null)
 				return;
-			switch((int)CacheRegistry.Entries[name])
+			switch((int)MenuCommands.Entries[name])
 			{
 				case 0:
 					this.new_edit.Text="新建网站标签";
