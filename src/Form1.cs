@@ -652,7 +652,7 @@ namespace 网站标签_继承的商业控件
 					}
 					catch
 					{
-						item.Image=(Image)imageList1.Images[0];
+						item.Image=imageList1.Images[0];
 					}
 					item.标签地址=row["标签地址"].ToString();
 					item.标签类别=row["标签类别"].ToString();
@@ -777,7 +777,7 @@ namespace 网站标签_继承的商业控件
 					}
 					catch
 					{
-						item.Image=(Image)imageList1.Images[0];
+						item.Image=imageList1.Images[0];
 					}
 					item.标签地址=this.new_edit.标签地址.Text;
 					item.标签类别=this.new_edit.标签类别.Text;
@@ -1012,24 +1012,24 @@ namespace 网站标签_继承的商业控件
 		{
 			PictureBox pic=sender as PictureBox;
 			if(pic.Name=="pic_")
-				pic.Image=(Image)this.imageList1.Images[5];
-			else pic.Image=(Image)this.imageList1.Images[6];
+				pic.Image=this.imageList1.Images[5];
+			else pic.Image=this.imageList1.Images[6];
 		}
 
 		private void mouseLeavePic_x (object sender, System.EventArgs e)
 		{
 			PictureBox pic=sender as PictureBox;
 			if(pic.Name=="pic_")
-				pic.Image=(Image)this.imageList1.Images[1];
-			else pic.Image=(Image)this.imageList1.Images[2];
+				pic.Image=this.imageList1.Images[1];
+			else pic.Image=this.imageList1.Images[2];
 		}
 
 		private void mouseDownPic_x (object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			PictureBox pic=sender as PictureBox;
 			if(pic.Name=="pic_")
-				pic.Image=(Image)this.imageList1.Images[3];
-			else pic.Image=(Image)this.imageList1.Images[4];
+				pic.Image=this.imageList1.Images[3];
+			else pic.Image=this.imageList1.Images[4];
 		}
 
 		/// <summary>
@@ -1041,12 +1041,12 @@ namespace 网站标签_继承的商业控件
 			PictureBox pic=sender as PictureBox;
 			if(pic.Name=="pic_")
 			{
-				pic.Image=(Image)this.imageList1.Images[1];
+				pic.Image=this.imageList1.Images[1];
 				Hide();
 			}
 			else
 			{
-				pic.Image=(Image)this.imageList1.Images[2];
+				pic.Image=this.imageList1.Images[2];
 				Close();
 			}
 		}
@@ -1145,7 +1145,7 @@ namespace 网站标签_继承的商业控件
 					}
 					catch
 					{
-						item.Image=(Image)imageList1.Images[0];
+						item.Image=imageList1.Images[0];
 					}
 					item.标签地址=item1.标签地址;
 					item.标签类别=item1.标签类别;
