@@ -1183,10 +1183,10 @@ namespace 网站标签_继承的商业控件
 			}
 			try
 			{
-				// Drops every entry from index 10 on. The loop ends only when RemoveAt throws for
-				// a missing index.
+				// Drops every entry from index USER_NUM on. The loop ends only when RemoveAt throws
+				// for a missing index.
 				while(true)
-					groups.Items.RemoveAt(10);
+					groups.Items.RemoveAt(this.USER_NUM);
 			}
 			catch{}
 			this.buttonBarUser.Groups.Add(groups);
