@@ -850,8 +850,7 @@ namespace 网站标签_继承的商业控件
 				MenuCommands.Entries=method;
 			}
 
-			MenuItem what_i=sender as MenuItem;
-			string name=what_i.Text;
+			string name=((MenuItem)sender).Text;
 			// Separators ("-") and any text missing from the table look up as null and are
 			// ignored.
 			if(name==null||MenuCommands.Entries[name]==null)
@@ -1125,20 +1124,20 @@ namespace 网站标签_继承的商业控件
 		/// </summary>
 		private void OftenUsed ()
 		{
-			ButtonBarGroup groups=new ButtonBarGroup("用户常用");
-			groups.View=ButtonBarView.Default;
+			ButtonBarGroup group=new ButtonBarGroup("用户常用");
+			group.View=ButtonBarView.Default;
 		
 			for(int i=0;i<this.buttonBar.Groups.Count;i++)
 			{
 				for(int j=0;j<this.buttonBar.Groups[i].Items.Count;j++)
 				{
 					MybuttonBarItem item=new MybuttonBarItem();
-					MybuttonBarItem item1=
+					MybuttonBarItem source=
 						this.buttonBar.Groups[i].Items[j]as MybuttonBarItem;
 					
-					item.Text=item.标签名称=item1.标签名称;
-					item.ToolTipText=item.标签说明=item1.标签说明;
-					item.标签图标=item1.标签图标;
+					item.Text=item.标签名称=source.标签名称;
+					item.ToolTipText=item.标签说明=source.标签说明;
+					item.标签图标=source.标签图标;
 					try
 					{
 						item.Icon=new Icon(item.标签图标);
@@ -1147,16 +1146,16 @@ namespace 网站标签_继承的商业控件
 					{
 						item.Image=imageList1.Images[0];
 					}
-					item.标签地址=item1.标签地址;
-					item.标签类别=item1.标签类别;
-					item.点击次数=item1.点击次数;
+					item.标签地址=source.标签地址;
+					item.标签类别=source.标签类别;
+					item.点击次数=source.点击次数;
 					item.SmallImageIndex=0;
 					// count starts at the list length, capped at USER_NUM.
-					int count=groups.Items.Count;
+					int count=group.Items.Count;
 					if(count>this.USER_NUM)
 						count=this.USER_NUM;
-					if(groups.Items.Count==0)
-						groups.Items.Add(item);
+					if(group.Items.Count==0)
+						group.Items.Add(item);
 					else
 					{
 						// Walks back from the tenth entry at most. The copy goes after the last
@@ -1164,16 +1163,16 @@ namespace 网站标签_继承的商业控件
 						// Counts 9, 5, 2 plus a new 5 give 9, 5, 5, 2.
 						while(count>0)
 						{
-							MybuttonBarItem sds=groups.Items[count-1] as
+							MybuttonBarItem listed=group.Items[count-1] as
 								MybuttonBarItem;
-							if(item.点击次数<=sds.点击次数)
+							if(item.点击次数<=listed.点击次数)
 							{
-								groups.Items.Insert(count,item);
+								group.Items.Insert(count,item);
 								break;
 							}
 							else if(count==1)
 							{
-								groups.Items.Insert(count-1,item);
+								group.Items.Insert(count-1,item);
 								break;
 							}
 							count--;
@@ -1186,10 +1185,10 @@ namespace 网站标签_继承的商业控件
 				// Drops every entry from index USER_NUM on. The loop ends only when RemoveAt throws
 				// for a missing index.
 				while(true)
-					groups.Items.RemoveAt(this.USER_NUM);
+					group.Items.RemoveAt(this.USER_NUM);
 			}
 			catch{}
-			this.buttonBarUser.Groups.Add(groups);
+			this.buttonBarUser.Groups.Add(group);
 		}
 
 		private void OptionStyle ()
